@@ -25,8 +25,8 @@ namespace Client
 
         public Frm_loading(Frm_main parent)
         {
-            // DoWork calls Hide() from the worker thread; this turns off the check that would
-            // otherwise throw there.
+            // Turns off the check for calls from other threads; DoWork hides the splash through
+            // Invoke, on the splash's own thread.
             CheckForIllegalCrossThreadCalls = false;
             InitializeComponent();
             fr_main = parent;
@@ -35,7 +35,7 @@ namespace Client
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             System.Threading.Thread.Sleep(2000);
-            Hide();
+            Invoke((MethodInvoker)Hide);
             // Application.Run starts a message loop for a new main form on the worker thread and
             // blocks until that form closes.
             Application.Run(new Frm_main());

@@ -52,7 +52,7 @@ namespace Client
             lbl_program_name.Text = "Smart Autorun Cleaner " + ProductVersion.Substring(0, 3);
         }
         
-        private void btn_register_Click(object sender, EventArgs e)
+        public void btn_register_Click(object sender, EventArgs e)
         {
             string serial = txt_license_key.Text;
             int i = -8;
