@@ -327,6 +327,14 @@ namespace Client
         {
             Settings.Default.Save();
             fr.tray_icon.Visible = false;
+            // The hidden splash keeps a message loop on a thread of its own: it ends there too.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (form.InvokeRequired)
+                {
+                    form.BeginInvoke((MethodInvoker)Application.ExitThread);
+                }
+            }
             Application.Exit();
         }
     }

@@ -1,0 +1,167 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Client.Properties;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Client.Tests
+{
+    // Drives the real forms as a user would: each main form runs on a UI thread of its own, as
+    // Frm_loading's worker runs it, and message boxes are answered where they appear.
+    internal static class Ui
+    {
+        public const string Hpl = @"SOFTWARE\Microsoft\Windows\CurrentVersion\HPL";
+
+        // The program's folder (Application.StartupPath): the runner sits there in the tests.
+        public static readonly string Dir = Application.StartupPath;
+
+        // A first start: no trial figures in the registry, the settings' defaults, the shared state of a new process.
+        public static void NewUser()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(Hpl, false);
+            Settings.Default.Reset();
+            // Frm_loading keeps the command line's last three characters here: a start with no drive.
+            Settings.Default.Right_click_drive_name = "exe";
+            Settings.Default.Save();
+            File.WriteAllText(Path.Combine(Dir, "DLL.dll"), "");
+            Program.datagrid_arrays.Clear();
+            Program.is_scan_showoff = true;
+            Program.is_usb_popup_showoff = false;
+            Program.handy_scan = false;
+            Program.height = 700;
+        }
+
+        public static Frm_main Start()
+        {
+            Frm_main form = null;
+            ManualResetEvent loaded = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                form = new Frm_main();
+                form.Load += delegate { loaded.Set(); };
+                Application.Run(form);
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(loaded.WaitOne(30000), "the main form did not load");
+            On(form, () => { });
+            return form;
+        }
+
+        public static void Stop(Form form)
+        {
+            try
+            {
+                On(form, () =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
+                    {
+                        if (open is Frm_main main)
+                        {
+                            main.tray_icon.Visible = false;
+                        }
+                        open.Close();
+                    }
+                });
+            }
+            catch (Exception)
+            {
+                // The form has already closed.
+            }
+        }
+
+        public static void On(Control control, Action action)
+        {
+            control.Invoke(action);
+        }
+
+        public static T On<T>(Control control, Func<T> func)
+        {
+            return (T)control.Invoke(func);
+        }
+
+        // Calls a handler of the form as its control's click does, without waiting for the dialogs it opens.
+        public static void Click(Form form, string handler)
+        {
+            MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            form.BeginInvoke((MethodInvoker)(() => method.Invoke(form, new object[] { null, EventArgs.Empty })));
+        }
+
+        public static void Click(Form form, ToolStripMenuItem item)
+        {
+            form.BeginInvoke((MethodInvoker)item.PerformClick);
+        }
+
+        public static Form WaitFor(Func<Form, bool> match, int seconds = 30)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.Elapsed.TotalSeconds < seconds)
+            {
+                Form found = null;
+                try
+                {
+                    found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && !f.IsDisposed && f.Visible && match(f));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The list changed while it was read: read it again.
+                }
+                if (found != null)
+                {
+                    return found;
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("no such window appeared");
+        }
+
+        public static T WaitFor<T>() where T : Form
+        {
+            return (T)WaitFor(f => f is T);
+        }
+
+        // Answers the message box with this caption and returns its text.
+        public static string Answer(string caption, DialogResult result)
+        {
+            Form box = WaitFor(f => f.Text == caption && f.GetType().Name == "MessageBoxForm");
+            string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+            On(box, () => box.DialogResult = result);
+            return text;
+        }
+
+        public static void Until(Func<bool> condition, int seconds = 30)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
+                Thread.Sleep(50);
+            }
+        }
+
+        // Windows' WM_DEVICECHANGE for a volume arriving (0x8000) or removed (0x8004), given to the form's WndProc.
+        public static void DeviceChange(Form form, char letter, int change = 0x8000)
+        {
+            IntPtr volume = Marshal.AllocHGlobal(20);
+            Marshal.WriteInt32(volume, 0, 20);
+            Marshal.WriteInt32(volume, 4, 2);
+            Marshal.WriteInt32(volume, 8, 0);
+            Marshal.WriteInt32(volume, 12, 1 << (letter - 'A'));
+            Marshal.WriteInt16(volume, 16, 0);
+            form.BeginInvoke((MethodInvoker)(() =>
+            {
+                object[] message = { Message.Create(form.Handle, 0x219, (IntPtr)change, volume) };
+                form.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, message);
+            }));
+        }
+    }
+}
