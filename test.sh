@@ -19,4 +19,7 @@ xvfb=$!
 trap 'kill $xvfb 2>/dev/null; rm -rf "$HOME"' EXIT
 sleep 1
 cd "$here/tests/bin/Debug"
-setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none "$@"
+log="$HOME/tests.log"
+setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" 2>&1 | tee "$log" || true
+# Mono may crash after the summary while it ends the tests' UI threads: the summary decides.
+grep -qE "Total: [0-9]+, Errors: 0, Failed: 0," "$log"

@@ -121,7 +121,7 @@ namespace Client.Tests
                 }
                 Thread.Sleep(50);
             }
-            throw new TimeoutException("no such window appeared");
+            throw new TimeoutException("no such window appeared; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible)));
         }
 
         public static T WaitFor<T>() where T : Form
