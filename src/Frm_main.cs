@@ -964,7 +964,8 @@ namespace Client
 
                                                 web.DownloadFileAsync(new Uri("http://www.product-site.example/Update/Smart Autorun Cleaner.exe"), Application.StartupPath + "\\new.exe");
                                                 web.DownloadProgressChanged += new DownloadProgressChangedEventHandler(update_bgworker_ProgressChanged);
-                                                web.DownloadFileCompleted += new AsyncCompletedEventHandler(myWebClient_DownloadDataCompleted);
+                                                // Completed runs on the form's own thread: it hides, closes and restarts the program.
+                                                web.DownloadFileCompleted += (s, done) => BeginInvoke(new AsyncCompletedEventHandler(myWebClient_DownloadDataCompleted), s, done);
 
                                                 if (Client.Properties.Settings.Default.is_minimized == true)
                                                 {

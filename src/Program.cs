@@ -5,6 +5,7 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Client.Properties;
 
@@ -46,8 +47,12 @@ namespace Client
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // The splash checks DLL.dll and the running instance, then its worker runs the main form.
-            Application.Run(new Frm_loading(new Frm_main()));
+            Frm_main main = new Frm_main();
+            // The splash checks DLL.dll and the running instance, then its worker runs the main form
+            // on a thread of its own; when that form's message loop ends, the splash's ends too.
+            SynchronizationContext splash_thread = SynchronizationContext.Current;
+            Application.ThreadExit += delegate { splash_thread.Post(state => Application.ExitThread(), null); };
+            Application.Run(new Frm_loading(main));
         }
 
         #region drive list
@@ -322,19 +327,12 @@ namespace Client
 
         #endregion
 
-        // Saves the settings, hides the tray icon and ends the program, every message loop of it.
+        // Saves the settings, hides the tray icon and ends the program: its forms and the main form's
+        // message loop, whose end ends the splash's (Main).
         public static void CloseProgram(Frm_main fr)
         {
             Settings.Default.Save();
             fr.tray_icon.Visible = false;
-            // The hidden splash keeps a message loop on a thread of its own: it ends there too.
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-            {
-                if (form.InvokeRequired)
-                {
-                    form.BeginInvoke((MethodInvoker)Application.ExitThread);
-                }
-            }
             Application.Exit();
         }
     }

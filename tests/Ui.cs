@@ -53,7 +53,8 @@ namespace Client.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(loaded.WaitOne(30000), "the main form did not load");
-            On(form, () => { });
+            // The window fades in before the user can use it.
+            Until(() => On(form, () => !form.tmr_appearance.Enabled));
             return form;
         }
 
