@@ -39,6 +39,9 @@ namespace Client.Tests
             Program.height = 700;
         }
 
+        // Each started form's UI thread: it ends when the form's message loop ends.
+        public static readonly System.Collections.Generic.Dictionary<Form, Thread> Threads = new System.Collections.Generic.Dictionary<Form, Thread>();
+
         public static Frm_main Start()
         {
             Frm_main form = null;
@@ -53,6 +56,7 @@ namespace Client.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(loaded.WaitOne(30000), "the main form did not load");
+            Threads[form] = thread;
             // The window fades in before the user can use it.
             Until(() => On(form, () => !form.tmr_appearance.Enabled));
             return form;
@@ -147,6 +151,19 @@ namespace Client.Tests
                 Assert.True(watch.Elapsed.TotalSeconds < seconds, "timed out");
                 Thread.Sleep(50);
             }
+        }
+
+        // The processes that Process.Start ran with mono (named mono-sgen, so found by their command line).
+        public static Process[] Started(string exe)
+        {
+            return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(pid => pid.All(char.IsDigit))
+                .Where(pid => File.Exists("/proc/" + pid + "/cmdline") && File.ReadAllText("/proc/" + pid + "/cmdline").Contains(exe))
+                .Select(pid => Process.GetProcessById(int.Parse(pid))).ToArray();
+        }
+
+        public static ToolStripMenuItem Item(Frm_main form, string name)
+        {
+            return (ToolStripMenuItem)typeof(Frm_main).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
         // Windows' WM_DEVICECHANGE for a volume arriving (0x8000) or removed (0x8004), given to the form's WndProc.

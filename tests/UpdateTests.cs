@@ -76,14 +76,6 @@ namespace Client.Tests
             }
         }
 
-        // The new exe, which Process.Start runs with mono (named mono-sgen, so found by its command line).
-        private static Process[] Started()
-        {
-            return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(pid => pid.All(char.IsDigit))
-                .Where(pid => File.Exists("/proc/" + pid + "/cmdline") && File.ReadAllText("/proc/" + pid + "/cmdline").Contains("Smart Autorun Cleaner.exe"))
-                .Select(pid => Process.GetProcessById(int.Parse(pid))).ToArray();
-        }
-
         private static bool ScanPanelShows(Frm_main form)
         {
             return Program.isscanshowing && Ui.On(form, () => form.drive_list_object.Visible && !form.update_progress.Visible);
@@ -148,11 +140,11 @@ namespace Client.Tests
                 Assert.False(File.Exists(Path.Combine(Ui.Dir, "new.exe")));
                 Assert.Equal(DateTime.Today, Settings.Default.lastupdate.Date);
                 Assert.True(Settings.Default.is_new_version);
-                Ui.Until(() => Started().Any());
+                Ui.Until(() => Ui.Started("Smart Autorun Cleaner.exe").Any());
             }
             finally
             {
-                foreach (Process started in Started())
+                foreach (Process started in Ui.Started("Smart Autorun Cleaner.exe"))
                 {
                     started.Kill();
                 }
