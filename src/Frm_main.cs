@@ -962,10 +962,11 @@ namespace Client
                                                 }
                                                 web = new WebClient();
 
-                                                web.DownloadFileAsync(new Uri("http://www.product-site.example/Update/Smart Autorun Cleaner.exe"), Application.StartupPath + "\\new.exe");
+                                                // Started on the form's own thread, so that the download's events run there:
+                                                // Completed hides, closes and restarts the program.
+                                                Invoke((MethodInvoker)(() => web.DownloadFileAsync(new Uri("http://www.product-site.example/Update/Smart Autorun Cleaner.exe"), Application.StartupPath + "\\new.exe")));
                                                 web.DownloadProgressChanged += new DownloadProgressChangedEventHandler(update_bgworker_ProgressChanged);
-                                                // Completed runs on the form's own thread: it hides, closes and restarts the program.
-                                                web.DownloadFileCompleted += (s, done) => BeginInvoke(new AsyncCompletedEventHandler(myWebClient_DownloadDataCompleted), s, done);
+                                                web.DownloadFileCompleted += new AsyncCompletedEventHandler(myWebClient_DownloadDataCompleted);
 
                                                 if (Client.Properties.Settings.Default.is_minimized == true)
                                                 {

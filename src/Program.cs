@@ -206,6 +206,7 @@ namespace Client
                     fr.frm_thread = new Frm_threads_found(name, path);
                     local_create_thread_show_status = true;
                     fr.frm_thread.ShowDialog();
+                    fr.frm_thread.Dispose();
                     local_create_thread_show_status = false;
                 }
             }

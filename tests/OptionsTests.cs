@@ -172,7 +172,7 @@ namespace Client.Tests
 
                 Ui.Click(form, Ui.Item(form, "aboutToolStripMenuItem2"));
                 frm_about about = Ui.WaitFor<frm_about>();
-                Ui.On(about, () => about.Close());
+                Ui.On(about, () => about.Dispose());
                 Toggle(form, "exitToolStripMenuItem1");
                 Ui.Until(() => !Ui.Threads[form].IsAlive);
                 Assert.False(form.tray_icon.Visible);
@@ -202,7 +202,7 @@ namespace Client.Tests
                 Ui.Click(form, Ui.Item(form, "aboutToolStripMenuItem1"));
                 frm_about about = Ui.WaitFor<frm_about>();
                 Assert.Equal("Smart Autorun Cleaner 1.0", Ui.On(about, () => about.Controls["label1"].Text));
-                Assert.Equal("You are using trial version", Ui.On(about, () => about.Controls["lbl_register_status"].Text));
+                Ui.Until(() => Ui.On(about, () => about.Controls["lbl_register_status"].Text) == "You are using trial version");
             }
             finally
             {

@@ -16,7 +16,7 @@ namespace Client.Tests
         public void Main_form_lists_the_drives_counts_the_trial_down_and_can_be_dragged()
         {
             Ui.NewUser();
-            Frm_main form = Ui.Start();
+            Frm_main form = Ui.Start(true);
             try
             {
                 string[] drives = DriveInfo.GetDrives().Select(d => d.Name).ToArray();
@@ -49,7 +49,10 @@ namespace Client.Tests
             bool ended = false;
             Thread thread = new Thread(() =>
             {
-                Application.Run(new Frm_loading(new Frm_main()));
+                using (Frm_main main = new Frm_main())
+                {
+                    Application.Run(new Frm_loading(main));
+                }
                 ended = true;
             });
             thread.IsBackground = true;

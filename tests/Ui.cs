@@ -42,7 +42,10 @@ namespace Client.Tests
         // Each started form's UI thread: it ends when the form's message loop ends.
         public static readonly System.Collections.Generic.Dictionary<Form, Thread> Threads = new System.Collections.Generic.Dictionary<Form, Thread>();
 
-        public static Frm_main Start()
+        // Runs a main form on a thread of its own. The trial's timer repaints the window each second
+        // while the workers write to it from theirs, which Mono's drawing can't always take: tests
+        // that don't look at the trial stop it.
+        public static Frm_main Start(bool trial_timer = false)
         {
             Frm_main form = null;
             ManualResetEvent loaded = new ManualResetEvent(false);
@@ -59,29 +62,35 @@ namespace Client.Tests
             Threads[form] = thread;
             // The window fades in before the user can use it.
             Until(() => On(form, () => !form.tmr_appearance.Enabled));
+            if (!trial_timer)
+            {
+                On(form, () => form.tmr_trial.Stop());
+            }
             return form;
         }
 
-        public static void Stop(Form form)
+        // Closes the form's thread's windows and waits for its message loop to end.
+        public static void Stop(Frm_main form)
         {
             try
             {
-                On(form, () =>
+                form.BeginInvoke((MethodInvoker)(() =>
                 {
+                    form.tray_icon.Visible = false;
+                    // Disposed here, not left to Mono's finalizers, which draw on their own thread.
+                    ((Form)typeof(Frm_main).GetField("frm_report", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Dispose();
                     foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToArray())
                     {
-                        if (open is Frm_main main)
-                        {
-                            main.tray_icon.Visible = false;
-                        }
-                        open.Close();
+                        open.Dispose();
                     }
-                });
+                    Application.ExitThread();
+                }));
             }
             catch (Exception)
             {
                 // The form has already closed.
             }
+            Threads[form].Join(10000);
         }
 
         public static void On(Control control, Action action)
