@@ -962,11 +962,10 @@ namespace Client
                                                 }
                                                 web = new WebClient();
 
-                                                // Started on the form's own thread, so that the download's events run there:
-                                                // Completed hides, closes and restarts the program.
-                                                Invoke((MethodInvoker)(() => web.DownloadFileAsync(new Uri("http://www.product-site.example/Update/Smart Autorun Cleaner.exe"), Application.StartupPath + "\\new.exe")));
-                                                web.DownloadProgressChanged += new DownloadProgressChangedEventHandler(update_bgworker_ProgressChanged);
-                                                web.DownloadFileCompleted += new AsyncCompletedEventHandler(myWebClient_DownloadDataCompleted);
+                                                web.DownloadFileAsync(new Uri("http://www.product-site.example/Update/Smart Autorun Cleaner.exe"), Application.StartupPath + "\\new.exe");
+                                                // Both run on the form's own thread: Completed hides, closes and restarts the program.
+                                                web.DownloadProgressChanged += (s, progress) => BeginInvoke(new DownloadProgressChangedEventHandler(update_bgworker_ProgressChanged), s, progress);
+                                                web.DownloadFileCompleted += (s, done) => BeginInvoke(new AsyncCompletedEventHandler(myWebClient_DownloadDataCompleted), s, done);
 
                                                 if (Client.Properties.Settings.Default.is_minimized == true)
                                                 {

@@ -23,6 +23,22 @@ namespace Client.Tests
         // The program's folder (Application.StartupPath): the runner sits there in the tests.
         public static readonly string Dir = Application.StartupPath;
 
+        // Mono posts the events of asynchronous work to the first thread that used Windows Forms: in
+        // the program the splash's, whose message loop lasts as long as the program. Here too.
+        static Ui()
+        {
+            ManualResetEvent running = new ManualResetEvent(false);
+            Thread splash = new Thread(() =>
+            {
+                new Control().CreateControl();
+                Application.Idle += delegate { running.Set(); };
+                Application.Run();
+            });
+            splash.IsBackground = true;
+            splash.Start();
+            running.WaitOne(10000);
+        }
+
         // A first start: no trial figures in the registry, the settings' defaults, the shared state of a new process.
         public static void NewUser()
         {
