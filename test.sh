@@ -16,7 +16,7 @@ mkdir -p "$keys/run" "$keys/policies/explorer"
 export MONO_IOMAP=all LANG=en_US.UTF-8 DISPLAY=:79
 Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
 xvfb=$!
-trap 'kill $xvfb 2>/dev/null; rm -rf "$HOME"' EXIT
+trap 'kill $xvfb 2>/dev/null || true; rm -rf "$HOME"' EXIT
 sleep 1
 cd "$here/tests/bin/Debug"
 log="$HOME/tests.log"
