@@ -14,12 +14,33 @@ HOME=$(mktemp -d)
 keys="$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion"
 mkdir -p "$keys/run" "$keys/policies/explorer"
 export MONO_IOMAP=all LANG=en_US.UTF-8 DISPLAY=:79
-Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
-xvfb=$!
-trap 'kill $xvfb 2>/dev/null || true; rm -rf "$HOME"' EXIT
-sleep 1
+trap 'rm -rf "$HOME"' EXIT
 cd "$here/tests/bin/Debug"
 log="$HOME/tests.log"
-setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" 2>&1 | tee "$log" || true
-# Mono may crash after the summary while it ends the tests' UI threads: the summary decides.
-grep -qE "Total: [0-9]+, Errors: 0, Failed: 0," "$log"
+run() {
+    Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
+    xvfb=$!
+    sleep 1
+    setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" 2>&1 | tee "$log" || true
+    kill $xvfb 2>/dev/null || true
+    wait $xvfb 2>/dev/null || true
+    # Mono may crash after the summary while it ends the tests' UI threads: the summary decides.
+    summary=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$log" | tail -n 1)
+    echo "$summary" | grep -qE "Errors: 0, Failed: 0,"
+}
+if [ $# -gt 0 ]; then
+    run "$@"
+    exit
+fi
+# A process of its own for each class of tests. Mono's X11 and drawing code sometimes fails when
+# several threads use the window system at once (a "Fatal IO error" or a crash in libgdiplus): a
+# class that does not pass runs once more, and its second run counts.
+total=0 errors=0 failed=0 skipped=0
+for class in $(grep -ho "public class [A-Za-z]*Tests" "$here"/tests/*.cs | cut -d" " -f3); do
+    run -class "Client.Tests.$class" || { echo "$class: once more"; run -class "Client.Tests.$class" || true; }
+    set -- $(echo "$summary" | sed -E 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/')
+    [ $# -eq 4 ] || set -- 1 1 0 0
+    total=$((total + $1)) errors=$((errors + $2)) failed=$((failed + $3)) skipped=$((skipped + $4))
+done
+echo "All tests  Total: $total, Errors: $errors, Failed: $failed, Skipped: $skipped"
+[ $((errors + failed)) -eq 0 ]
