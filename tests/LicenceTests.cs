@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Client.Properties;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Client.Tests
@@ -13,13 +12,7 @@ namespace Client.Tests
         [Fact]
         public void An_ended_trial_starts_on_the_register_panel_that_refuses_wrong_keys()
         {
-            Ui.NewUser();
-            using (RegistryKey hpl = Registry.CurrentUser.CreateSubKey(Ui.Hpl))
-            {
-                hpl.SetValue("Microsoft", false);
-                hpl.SetValue("Windows", false);
-                hpl.SetValue("Network", 0);
-            }
+            Ui.TrialEnded();
             Frm_main form = Ui.Start();
             try
             {

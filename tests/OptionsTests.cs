@@ -227,12 +227,7 @@ namespace Client.Tests
                 }
                 Ui.Stop(form);
             }
-            Ui.NewUser();
-            using (RegistryKey hpl = Registry.CurrentUser.CreateSubKey(Ui.Hpl))
-            {
-                hpl.SetValue("Microsoft", false);
-                hpl.SetValue("Windows", false);
-            }
+            Ui.TrialEnded();
             Frm_main ended = Ui.Start();
             try
             {

@@ -58,6 +58,18 @@ namespace Client.Tests
         // Each started form's UI thread: it ends when the form's message loop ends.
         public static readonly System.Collections.Generic.Dictionary<Form, Thread> Threads = new System.Collections.Generic.Dictionary<Form, Thread>();
 
+        // The registry of a trial that ended with nothing registered, as tmr_trial leaves it.
+        public static void TrialEnded()
+        {
+            NewUser();
+            using (RegistryKey hpl = Registry.CurrentUser.CreateSubKey(Hpl))
+            {
+                hpl.SetValue("Microsoft", false);
+                hpl.SetValue("Windows", false);
+                hpl.SetValue("Network", 0);
+            }
+        }
+
         // Runs a main form on a thread of its own. The trial's timer repaints the window each second
         // while the workers write to it from theirs, which Mono's drawing can't always take: tests
         // that don't look at the trial stop it.
