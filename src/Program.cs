@@ -5,7 +5,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Client.Properties;
 
@@ -50,9 +49,21 @@ namespace Client
             Frm_main main = new Frm_main();
             // The splash checks DLL.dll and the running instance, then its worker runs the main form
             // on a thread of its own; when that form's message loop ends, the splash's ends too.
-            SynchronizationContext splash_thread = SynchronizationContext.Current;
-            Application.ThreadExit += delegate { splash_thread.Post(state => Application.ExitThread(), null); };
-            Application.Run(new Frm_loading(main));
+            // Mono's Application.Exit ends only its own thread's loop and disposes every form, the
+            // splash too, and a loop is ended only through a living window of its thread: this
+            // hidden one, made here on the splash's thread and held by no form list, takes its end.
+            ApplicationContext splash = new ApplicationContext(new Frm_loading(main));
+            Form splash_thread = new Form();
+            IntPtr window = splash_thread.Handle;
+            Application.ThreadExit += delegate
+            {
+                splash_thread.BeginInvoke((MethodInvoker)delegate
+                {
+                    splash.MainForm = splash_thread;
+                    splash.ExitThread();
+                });
+            };
+            Application.Run(splash);
         }
 
         #region drive list

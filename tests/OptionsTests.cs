@@ -183,14 +183,21 @@ namespace Client.Tests
             }
         }
 
+        // The program as it starts: Main on its own thread, the splash, the main form on the splash's worker.
         [Theory]
         [InlineData("exitToolStripMenuItem_Click")]
         [InlineData("img_close_Click")]
         public void File_exit_and_the_close_image_end_the_program(string handler)
         {
-            Frm_main form = Start();
+            Ui.NewUser();
+            Thread main = new Thread(Program.Main);
+            main.IsBackground = true;
+            main.SetApartmentState(ApartmentState.STA);
+            main.Start();
+            Frm_main form = (Frm_main)Ui.WaitFor(f => f is Frm_main);
+            Ui.Until(() => Ui.On(form, () => !form.tmr_appearance.Enabled));
             Ui.Click(form, handler);
-            Ui.Until(() => !Ui.Threads[form].IsAlive);
+            Assert.True(main.Join(30000), "Program.Main did not return");
         }
 
         [Fact]
