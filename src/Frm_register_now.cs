@@ -44,7 +44,7 @@ namespace Client
 
         private void img_close_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.DialogResult = DialogResult.Cancel;
         }
 
         private void frm_register_now_Load(object sender, EventArgs e)
@@ -176,7 +176,7 @@ namespace Client
                     frm.btn_buy.Visible = false;
                     frm.registerNowToolStripMenuItem.Enabled = false;
                     
-                    this.Hide();
+                    this.DialogResult = DialogResult.OK;
                 }
                 else
                 {

@@ -43,8 +43,8 @@ namespace Client
 
         private void img_close_Click(object sender, EventArgs e)
         {
-            // Only hides, so the same instance can be shown again.
-            Hide();
+            // Ends the dialog, which only hides it, so the same instance can be shown again.
+            DialogResult = DialogResult.Cancel;
         }
 
         private void lbl_site_address_Click(object sender, EventArgs e)

@@ -172,7 +172,8 @@ namespace Client.Tests
 
                 Ui.Click(form, Ui.Item(form, "aboutToolStripMenuItem2"));
                 frm_about about = Ui.WaitFor<frm_about>();
-                Ui.On(about, () => about.Dispose());
+                Ui.Click(about, "img_close_Click");
+                Ui.Until(() => Ui.On(form, () => !about.Visible));
                 Toggle(form, "exitToolStripMenuItem1");
                 Ui.Until(() => !Ui.Threads[form].IsAlive);
                 Assert.False(form.tray_icon.Visible);
@@ -201,7 +202,7 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void About_shows_the_version_and_the_trial()
+        public void About_shows_the_version_and_the_trial_and_closing_it_or_Register_now_enables_the_main_form()
         {
             Frm_main form = Start();
             try
@@ -210,6 +211,15 @@ namespace Client.Tests
                 frm_about about = Ui.WaitFor<frm_about>();
                 Assert.Equal("Smart Autorun Cleaner 1.0", Ui.On(about, () => about.Controls["label1"].Text));
                 Ui.Until(() => Ui.On(about, () => about.Controls["lbl_register_status"].Text) == "You are using trial version");
+                Assert.False(Ui.On(form, () => form.Enabled));
+                Ui.Click(about, "img_close_Click");
+                Ui.Until(() => Ui.On(form, () => form.Enabled));
+
+                Ui.Click(form, form.registerNowToolStripMenuItem);
+                frm_register_now register = Ui.WaitFor<frm_register_now>();
+                Assert.False(Ui.On(form, () => form.Enabled));
+                Ui.Click(register, "img_close_Click");
+                Ui.Until(() => Ui.On(form, () => form.Enabled));
             }
             finally
             {
