@@ -21,7 +21,8 @@ run() {
     Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
     xvfb=$!
     sleep 1
-    setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" 2>&1 | tee "$log" || true
+    # Mono's crash reporter may hang after a native crash: a run that lasts too long is ended.
+    timeout -k 10 300 setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" 2>&1 | tee "$log" || true
     kill $xvfb 2>/dev/null || true
     wait $xvfb 2>/dev/null || true
     # Mono may crash after the summary while it ends the tests' UI threads: the summary decides.

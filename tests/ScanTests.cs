@@ -69,8 +69,11 @@ namespace Client.Tests
 
                 Ui.Click(form, "lbl_result_report_Click");
                 Frm_report report = Ui.WaitFor<Frm_report>();
-                string[][] shown = Ui.On(report, () => report.grid_report.Rows.Cast<DataGridViewRow>()
-                    .Select(row => row.Cells.Cast<DataGridViewCell>().Select(cell => cell.Value.ToString()).ToArray()).ToArray());
+                // Mono may run the read while Load still adds the rows: read until each cell holds its value.
+                string[][] shown = null;
+                Ui.Until(() => (shown = Ui.On(report, () => report.grid_report.Rows.Cast<DataGridViewRow>()
+                    .Select(row => row.Cells.Cast<DataGridViewCell>().Select(cell => Convert.ToString(cell.Value)).ToArray()).ToArray()))
+                    .Length == 2 && shown.All(row => row.All(value => value != "")));
                 Assert.Equal(2, shown.Length);
                 Assert.Equal(new[] { "x.exe", "/:\\x.exe", "Cleaned", Program.datagrid_arrays[3].ToString() }, shown[0]);
                 Assert.Equal("Autorun.inf", shown[1][0]);
