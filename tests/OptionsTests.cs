@@ -195,7 +195,7 @@ namespace Client.Tests
             main.IsBackground = true;
             main.SetApartmentState(ApartmentState.STA);
             main.Start();
-            Frm_main form = (Frm_main)Ui.WaitFor(f => f is Frm_main);
+            Frm_main form = Ui.WaitFor<Frm_main>();
             Ui.Until(() => Ui.On(form, () => !form.tmr_appearance.Enabled));
             Ui.Click(form, handler);
             Assert.True(main.Join(30000), "Program.Main did not return");
