@@ -703,7 +703,7 @@ namespace Client
                 this.lbl_update_advance.Visible = false;
                 this.img_cancel_update.Visible = false;
                 this.Close();
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\Smart Autorun Cleaner.exe");
+                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "Smart Autorun Cleaner.exe"));
                 this.Dispose();
             }
             else if (exitToolStripMenuItem1.Text == "Exit")
@@ -1168,7 +1168,7 @@ namespace Client
                 img_cancel_update.Visible = false;
                 this.Visible = false;
                 this.Opacity = 0;
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\Smart Autorun Cleaner.exe");
+                System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "Smart Autorun Cleaner.exe"));
                 this.Close();
                 this.Dispose();
                 System.Windows.Forms.Application.Exit();

@@ -140,7 +140,8 @@ namespace Client.Tests
                 Assert.False(File.Exists(Path.Combine(Ui.Dir, "new.exe")));
                 Assert.Equal(DateTime.Today, Settings.Default.lastupdate.Date);
                 Assert.True(Settings.Default.is_new_version);
-                Ui.Until(() => Ui.Started("Smart Autorun Cleaner.exe").Any());
+                // Started by the path as Mono and Windows both read it, so that its folder and config are found.
+                Ui.Until(() => Ui.Started(exe).Any());
             }
             finally
             {
