@@ -22,7 +22,13 @@ run() {
     xvfb=$!
     sleep 1
     # Mono's crash reporter may hang after a native crash: a run that lasts too long is ended.
-    timeout -k 10 300 setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" 2>&1 | tee "$log" || true
+    # timeout leads a process group: what the tests started and left when Mono ended early (the
+    # stand-in site, a started exe) is ended with it, and holds no pipe of this script open.
+    timeout -k 10 300 setarch "$(uname -m)" --uname-2.6 mono xunit.console.exe Tests.dll -parallel none -noappdomain "$@" >"$log" 2>&1 &
+    tests=$!
+    wait $tests || true
+    kill -- -$tests 2>/dev/null || true
+    cat "$log"
     kill $xvfb 2>/dev/null || true
     wait $xvfb 2>/dev/null || true
     # Mono may crash after the summary while it ends the tests' UI threads: the summary decides.
