@@ -36,9 +36,12 @@ namespace Client
         {
             System.Threading.Thread.Sleep(2000);
             Invoke((MethodInvoker)Hide);
-            // Application.Run starts a message loop for a new main form on the worker thread and
-            // blocks until that form closes.
-            Application.Run(new Frm_main());
+            // Application.Run starts a message loop for a new main form on a thread of its own, in the
+            // single-threaded apartment that Windows Forms needs; the worker waits until that form closes.
+            System.Threading.Thread main_thread = new System.Threading.Thread(() => Application.Run(new Frm_main()));
+            main_thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            main_thread.Start();
+            main_thread.Join();
             e.Cancel = true;
         }
 

@@ -196,6 +196,8 @@ namespace Client.Tests
             main.SetApartmentState(ApartmentState.STA);
             main.Start();
             Frm_main form = Ui.WaitFor<Frm_main>();
+            // Windows Forms needs its UI threads in the single-threaded apartment.
+            Assert.Equal(ApartmentState.STA, Ui.On(form, () => Thread.CurrentThread.GetApartmentState()));
             Ui.Until(() => Ui.On(form, () => !form.tmr_appearance.Enabled));
             Ui.Click(form, handler);
             Assert.True(main.Join(30000), "Program.Main did not return");
