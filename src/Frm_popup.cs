@@ -234,7 +234,7 @@ namespace Client
             {
                 MessageBox.Show("Scan is running now, the disk drive '" + tabControl1.SelectedTab.Name.Substring(2, tabControl1.SelectedTab.Name.Length - 4) + "' will be added to the scan queue.", "Scan is running now", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 int index = fr_main.drive_list_object.FindString(tabControl1.SelectedTab.Name.Substring(2, tabControl1.SelectedTab.Name.Length - 4));
-                if (index > 0)
+                if (index >= 0)
                 { fr_main.drive_list_object.SetItemChecked(index, true); }
 
                 if (fr_main.drive_list_object.CheckedItems.Count <= 1 && Program.local_create_thread_show_status == true || fr_main.drive_list_object.CheckedItems.Count <= 1 && fr_main.is_scaning == true)
@@ -247,7 +247,7 @@ namespace Client
             else
             {
                 int index = fr_main.drive_list_object.FindString(tabControl1.SelectedTab.Name.Substring(2, tabControl1.SelectedTab.Name.Length - 4));
-                if (index > 0)
+                if (index >= 0)
                 { fr_main.drive_list_object.SetItemChecked(index, true); }
                 fr_main.img_search_big_Click(null, null);
                 fr_main.img_search_big_Click(null, null);

@@ -70,6 +70,41 @@ namespace Client.Tests
             }
         }
 
+        // Do it now checks the tab's drive when it is the first in the list too (on Windows often the
+        // only removable one): with a scan running it is queued, else it is scanned.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Do_it_now_checks_the_drive_first_in_the_list(bool scan_running)
+        {
+            Ui.NewUser();
+            Frm_main form = Ui.Start();
+            try
+            {
+                Ui.DeviceChange(form, 'F');
+                Frm_popup popup = Ui.WaitFor<Frm_popup>();
+                string first = Ui.On(form, () => form.drive_list_object.Items[0].ToString());
+                // A tab named as WndProc names it, for the first drive listed here.
+                Ui.On(popup, () => Program.CreateTab(popup, "( " + first + " )"));
+                form.is_scaning = scan_running;
+                Ui.Click(popup, "btn_do_it_now_Click");
+                if (scan_running)
+                {
+                    Assert.Equal("Scan is running now, the disk drive '" + first + "' will be added to the scan queue.", Ui.Answer("Scan is running now", DialogResult.OK));
+                    Ui.Until(() => Ui.On(popup, () => popup.tabControl1.TabCount == 1));
+                    Assert.True(Ui.On(form, () => form.drive_list_object.GetItemChecked(0)));
+                }
+                else
+                {
+                    Assert.StartsWith("Scan completed successfully!, No fishy thread found on drive " + first + System.Environment.NewLine, Ui.Answer("Scan completed", DialogResult.No));
+                }
+            }
+            finally
+            {
+                Ui.Stop(form);
+            }
+        }
+
         [Fact]
         public void With_silent_scan_a_plugged_in_drive_is_scanned_with_no_popup()
         {
