@@ -938,7 +938,7 @@ namespace Client
                                     case "version":
                                         onlinever = reader.ReadElementContentAsDecimal();
                                         localver = System.Windows.Forms.Application.ProductVersion.Substring(0, 3);
-                                        conver = decimal.Parse(localver);
+                                        conver = decimal.Parse(localver, System.Globalization.CultureInfo.InvariantCulture);
 
                                         if (onlinever > conver)
                                         {

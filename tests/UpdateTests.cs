@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -120,10 +121,12 @@ namespace Client.Tests
             }
         }
 
+        // Under a culture that writes decimals with a comma, the program's version is read as 1.0 all the same.
         [Fact]
         public void A_newer_version_is_downloaded_swapped_in_and_started()
         {
             Ui.NewUser();
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
             string runner = Application.ExecutablePath;
             string exe = Path.Combine(Ui.Dir, "Smart Autorun Cleaner.exe");
             // The new version served is the stand-in guide, a small program that shows a window.
@@ -133,7 +136,7 @@ namespace Client.Tests
             try
             {
                 Ui.Click(form, "img_fix_click_Click");
-                Assert.Contains("'9.9' is available", Ui.Answer("New Update available", DialogResult.Yes));
+                Assert.Contains("'9,9' is available", Ui.Answer("New Update available", DialogResult.Yes));
                 Assert.Equal("Update successfully, Click ok to start upgrade.", Ui.Answer("Congratulation", DialogResult.OK));
                 Assert.Equal(newer, File.ReadAllBytes(exe));
                 Assert.True(File.Exists(Path.Combine(Ui.Dir, "old.exe")));
@@ -157,6 +160,7 @@ namespace Client.Tests
                 }
                 File.Delete(exe);
                 Ui.Stop(form);
+                CultureInfo.DefaultThreadCurrentCulture = null;
             }
         }
     }
