@@ -1021,6 +1021,8 @@ namespace Client
                                 }
                             }
                         }
+                        reader.Close();
+                        response.Close();
                     }
                 }
                 catch (Exception)
@@ -1406,6 +1408,15 @@ namespace Client
             }
             catch (Exception)
             {
+                // The drive that failed is unchecked, so the walk goes on with the drives left rather
+                // than failing on it again for good.
+                for (int n = 0; n < drive_list_object.Items.Count; n++)
+                {
+                    if (drive_list_object.Items[n].ToString() == Program.what_is_current_drive)
+                    {
+                        drive_list_object.SetItemChecked(n, false);
+                    }
+                }
                 continue;
             }
             break;
@@ -1424,6 +1435,7 @@ namespace Client
                     freezeDriveToolStripMenuItem.Checked = true;
                     Rkey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\Explorer", true);
                     Rkey.SetValue("NoDriveTypeAutoRun", 0x5F);
+                    Rkey.Close();
 
                 }
                 else if (freezeDriveToolStripMenuItem.Checked == true)
@@ -1433,6 +1445,7 @@ namespace Client
                     freezeDriveToolStripMenuItem.Checked = false;
                     Rkey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\Explorer", true);
                     Rkey.SetValue("NoDriveTypeAutoRun", 0x91);
+                    Rkey.Close();
                 }
             }
             catch (Exception)
