@@ -1408,14 +1408,22 @@ namespace Client
             }
             catch (Exception)
             {
-                // The drive that failed is unchecked, so the walk goes on with the drives left rather
-                // than failing on it again for good.
+                // The drive that failed is unchecked, so the walk goes on with the drives left and the
+                // scan ends when none is left, rather than failing on it again for good.
                 for (int n = 0; n < drive_list_object.Items.Count; n++)
                 {
                     if (drive_list_object.Items[n].ToString() == Program.what_is_current_drive)
                     {
                         drive_list_object.SetItemChecked(n, false);
                     }
+                }
+                if (drive_list_object.CheckedItems.Count == 0)
+                {
+                    silenScanToolStripMenuItem.Enabled = true;
+                    promptMeEachTimeNewDriveAttachedToolStripMenuItem.Enabled = true;
+                    lbl_process_status.Text = "Ready";
+                    is_scaning = false;
+                    Program.handy_scan = false;
                 }
                 continue;
             }
