@@ -20,7 +20,8 @@ log="$HOME/tests.log"
 run() {
     Xvfb "$DISPLAY" -screen 0 1280x1024x24 >/dev/null 2>&1 &
     xvfb=$!
-    sleep 1
+    # Xvfb may take more than a second to open the display: the tests start when its socket is there.
+    for _ in $(seq 50); do [ -S "/tmp/.X11-unix/X${DISPLAY#:}" ] && break; sleep 0.2; done
     # Mono's crash reporter may hang after a native crash: a run that lasts too long is ended.
     # timeout leads a process group: what the tests started and left when Mono ended early (the
     # stand-in site, a started exe) is ended with it, and holds no pipe of this script open.
