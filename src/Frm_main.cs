@@ -104,12 +104,6 @@ namespace Client
             scan_bgworker.WorkerSupportsCancellation = true;
 
             Control.CheckForIllegalCrossThreadCalls = false;
-            Control.CheckForIllegalCrossThreadCalls = false;
-            Control.CheckForIllegalCrossThreadCalls = false;
-            Control.CheckForIllegalCrossThreadCalls = false;
-            Control.CheckForIllegalCrossThreadCalls = false;
-            Control.CheckForIllegalCrossThreadCalls = false;
-            Control.CheckForIllegalCrossThreadCalls = false;
 
             drive_list_object.Items.Clear();
             for (int i = 0; i <= Program.Drivecounts(count-1); i++)
