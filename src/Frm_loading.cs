@@ -32,7 +32,7 @@ namespace Client
             fr_main = parent;
         }
 
-        private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        private void bg_loading_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             System.Threading.Thread.Sleep(2000);
             Invoke((MethodInvoker)Hide);
@@ -143,7 +143,7 @@ namespace Client
             // 
             bg_loading.WorkerReportsProgress = true;
             bg_loading.WorkerSupportsCancellation = true;
-            bg_loading.DoWork += backgroundWorker1_DoWork;
+            bg_loading.DoWork += bg_loading_DoWork;
             // 
             // Frm_loading
             // 

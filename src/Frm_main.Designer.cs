@@ -536,7 +536,7 @@ namespace Client
             this.img_update_click.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.img_update_click.TabIndex = 29;
             this.img_update_click.TabStop = false;
-            this.img_update_click.Click += new System.EventHandler(this.img_fix_click_Click);
+            this.img_update_click.Click += new System.EventHandler(this.img_update_click_Click);
             // 
             // img_search_big
             // 
@@ -879,7 +879,7 @@ namespace Client
             // tmr_invisible_main_form
             // 
             this.tmr_invisible_main_form.Interval = 1;
-            this.tmr_invisible_main_form.Tick += new System.EventHandler(this.timer1_Tick);
+            this.tmr_invisible_main_form.Tick += new System.EventHandler(this.tmr_invisible_main_form_Tick);
             // 
             // scan_bgworker
             // 
@@ -993,8 +993,8 @@ namespace Client
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Smart Autorun Cleaner";
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseDown);
+            this.Load += new System.EventHandler(this.Frm_main_Load);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Frm_main_MouseDown);
             this.mnu_top.ResumeLayout(false);
             this.mnu_top.PerformLayout();
             this.lbl_percent.ResumeLayout(false);

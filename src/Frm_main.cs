@@ -281,7 +281,7 @@ namespace Client
 
         #endregion
         #region form move
-        private void Form1_MouseDown(object sender, MouseEventArgs e)
+        private void Frm_main_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -317,7 +317,7 @@ namespace Client
             }
         }
         #endregion
-        public void Form1_Load(object sender, EventArgs e)
+        public void Frm_main_Load(object sender, EventArgs e)
         {
             try
             {
@@ -867,7 +867,7 @@ namespace Client
         #endregion
 
         #region auto update
-        private void img_fix_click_Click(object sender, EventArgs e)
+        private void img_update_click_Click(object sender, EventArgs e)
         {
             Program.is_scan_showoff = false;
             tool_tip.SetToolTip(img_cancel_update, "Cancel update operation");
@@ -958,8 +958,8 @@ namespace Client
 
                                                 web.DownloadFileAsync(new Uri("http://www.product-site.example/Update/Smart Autorun Cleaner.exe"), Application.StartupPath + "\\new.exe");
                                                 // Both run on the form's own thread: Completed hides, closes and restarts the program.
-                                                web.DownloadProgressChanged += (s, progress) => BeginInvoke(new DownloadProgressChangedEventHandler(update_bgworker_ProgressChanged), s, progress);
-                                                web.DownloadFileCompleted += (s, done) => BeginInvoke(new AsyncCompletedEventHandler(myWebClient_DownloadDataCompleted), s, done);
+                                                web.DownloadProgressChanged += (s, progress) => BeginInvoke(new DownloadProgressChangedEventHandler(web_DownloadProgressChanged), s, progress);
+                                                web.DownloadFileCompleted += (s, done) => BeginInvoke(new AsyncCompletedEventHandler(web_DownloadFileCompleted), s, done);
 
                                                 if (Client.Properties.Settings.Default.is_minimized == true)
                                                 {
@@ -1069,7 +1069,7 @@ namespace Client
 
 
 
-        private void myWebClient_DownloadDataCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        private void web_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
             if (update_progress.Value < 100 && manual_update_cancel == true)
             {
@@ -1131,7 +1131,7 @@ namespace Client
                     lbl_update_advance.Visible = false;
                     img_cancel_update.Visible = false;
                     lbl_update_advance.Text = "0%";
-                    img_fix_click_Click(null, null);
+                    img_update_click_Click(null, null);
                 }
             }
             else
@@ -1171,7 +1171,7 @@ namespace Client
             }
         }
 
-        private void update_bgworker_ProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        private void web_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
             tray_icon.Text = " Update is running now " + e.ProgressPercentage.ToString() + "%";
             update_progress.Value = e.ProgressPercentage;
@@ -1199,7 +1199,7 @@ namespace Client
             }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void tmr_invisible_main_form_Tick(object sender, EventArgs e)
         {
             this.Visible = false;
             tray_icon.Visible = true;

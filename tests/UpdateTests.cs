@@ -91,7 +91,7 @@ namespace Client.Tests
             Frm_main form = Ui.Start();
             try
             {
-                Ui.Click(form, "img_fix_click_Click");
+                Ui.Click(form, "img_update_click_Click");
                 Assert.Equal("You are using latest version.", Ui.Answer("No Updates Available", DialogResult.OK));
                 Ui.Until(() => ScanPanelShows(form));
             }
@@ -109,7 +109,7 @@ namespace Client.Tests
             Frm_main form = Ui.Start();
             try
             {
-                Ui.Click(form, "img_fix_click_Click");
+                Ui.Click(form, "img_update_click_Click");
                 Ui.Until(() => Ui.On(form, () => form.update_progress.Visible));
                 Assert.StartsWith("No connection established", Ui.Answer("Connection failed", DialogResult.Retry));
                 Assert.StartsWith("No connection established", Ui.Answer("Connection failed", DialogResult.Cancel));
@@ -135,7 +135,7 @@ namespace Client.Tests
             Frm_main form = Ui.Start();
             try
             {
-                Ui.Click(form, "img_fix_click_Click");
+                Ui.Click(form, "img_update_click_Click");
                 Assert.Contains("'9,9' is available", Ui.Answer("New Update available", DialogResult.Yes));
                 Assert.Equal("Update successfully, Click ok to start upgrade.", Ui.Answer("Congratulation", DialogResult.OK));
                 Assert.Equal(newer, File.ReadAllBytes(exe));
