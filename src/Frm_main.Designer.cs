@@ -53,11 +53,11 @@ namespace Client
             this.freezeDriveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.blockUSBPortsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.guideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.aboutToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.registerNowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.lbl_percent = new System.Windows.Forms.StatusStrip();
+            this.status_strip = new System.Windows.Forms.StatusStrip();
             this.lbl_process_status = new System.Windows.Forms.ToolStripStatusLabel();
             this.lbl_program_name = new System.Windows.Forms.Label();
             this.img_close = new System.Windows.Forms.PictureBox();
@@ -110,7 +110,7 @@ namespace Client
             this.btn_buy = new System.Windows.Forms.Button();
             this.btn_buy_now_license = new System.Windows.Forms.Button();
             this.mnu_top.SuspendLayout();
-            this.lbl_percent.SuspendLayout();
+            this.status_strip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.img_close)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.img_minimize)).BeginInit();
             this.mnu_rightclick.SuspendLayout();
@@ -313,7 +313,7 @@ namespace Client
             // helpToolStripMenuItem
             // 
             this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aboutToolStripMenuItem,
+            this.guideToolStripMenuItem,
             this.toolStripSeparator1,
             this.aboutToolStripMenuItem1,
             this.registerNowToolStripMenuItem});
@@ -321,14 +321,14 @@ namespace Client
             this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
             this.helpToolStripMenuItem.Text = "Help";
             // 
-            // aboutToolStripMenuItem
+            // guideToolStripMenuItem
             // 
-            this.aboutToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("aboutToolStripMenuItem.Image")));
-            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
-            this.aboutToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
-            this.aboutToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.aboutToolStripMenuItem.Text = "Guide";
-            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
+            this.guideToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("guideToolStripMenuItem.Image")));
+            this.guideToolStripMenuItem.Name = "guideToolStripMenuItem";
+            this.guideToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
+            this.guideToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
+            this.guideToolStripMenuItem.Text = "Guide";
+            this.guideToolStripMenuItem.Click += new System.EventHandler(this.guideToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -351,20 +351,20 @@ namespace Client
             this.registerNowToolStripMenuItem.Text = "Register now!";
             this.registerNowToolStripMenuItem.Click += new System.EventHandler(this.registerNowToolStripMenuItem_Click);
             // 
-            // lbl_percent
+            // status_strip
             // 
-            this.lbl_percent.BackColor = System.Drawing.Color.Transparent;
-            this.lbl_percent.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lbl_percent.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.status_strip.BackColor = System.Drawing.Color.Transparent;
+            this.status_strip.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.status_strip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.lbl_process_status});
-            this.lbl_percent.Location = new System.Drawing.Point(0, 381);
-            this.lbl_percent.Name = "lbl_percent";
-            this.lbl_percent.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
-            this.lbl_percent.Size = new System.Drawing.Size(640, 22);
-            this.lbl_percent.SizingGrip = false;
-            this.lbl_percent.TabIndex = 9;
-            this.lbl_percent.Text = "0%";
-            this.lbl_percent.MouseDown += new System.Windows.Forms.MouseEventHandler(this.statusStrip1_MouseDown);
+            this.status_strip.Location = new System.Drawing.Point(0, 381);
+            this.status_strip.Name = "status_strip";
+            this.status_strip.RenderMode = System.Windows.Forms.ToolStripRenderMode.Professional;
+            this.status_strip.Size = new System.Drawing.Size(640, 22);
+            this.status_strip.SizingGrip = false;
+            this.status_strip.TabIndex = 9;
+            this.status_strip.Text = "0%";
+            this.status_strip.MouseDown += new System.Windows.Forms.MouseEventHandler(this.status_strip_MouseDown);
             // 
             // lbl_process_status
             // 
@@ -981,7 +981,7 @@ namespace Client
             this.Controls.Add(this.img_close);
             this.Controls.Add(this.lbl_program_name);
             this.Controls.Add(this.mnu_top);
-            this.Controls.Add(this.lbl_percent);
+            this.Controls.Add(this.status_strip);
             this.DoubleBuffered = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -997,8 +997,8 @@ namespace Client
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Frm_main_MouseDown);
             this.mnu_top.ResumeLayout(false);
             this.mnu_top.PerformLayout();
-            this.lbl_percent.ResumeLayout(false);
-            this.lbl_percent.PerformLayout();
+            this.status_strip.ResumeLayout(false);
+            this.status_strip.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.img_close)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.img_minimize)).EndInit();
             this.mnu_rightclick.ResumeLayout(false);
@@ -1029,9 +1029,9 @@ namespace Client
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem guideToolStripMenuItem;
         public  System.Windows.Forms.MenuStrip mnu_top;
-        private System.Windows.Forms.StatusStrip lbl_percent;
+        private System.Windows.Forms.StatusStrip status_strip;
         private System.Windows.Forms.Label lbl_program_name;
         private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem1;

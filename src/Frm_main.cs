@@ -308,7 +308,7 @@ namespace Client
             }
         }
 
-        private void statusStrip1_MouseDown(object sender, MouseEventArgs e)
+        private void status_strip_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -1485,7 +1485,7 @@ namespace Client
         }
 
         #region Help
-        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        private void guideToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (Client.Properties.Settings.Default.trial == true || Client.Properties.Settings.Default.isregistered == true)
             {

@@ -235,7 +235,7 @@ namespace Client.Tests
             Frm_main form = Start();
             try
             {
-                Ui.Click(form, Ui.Item(form, "aboutToolStripMenuItem"));
+                Ui.Click(form, Ui.Item(form, "guideToolStripMenuItem"));
                 Ui.Until(() => Ui.Started("Help.exe").Any());
             }
             finally
@@ -250,7 +250,7 @@ namespace Client.Tests
             Frm_main ended = Ui.Start();
             try
             {
-                Ui.On(ended, () => Ui.Item(ended, "aboutToolStripMenuItem").PerformClick());
+                Ui.On(ended, () => Ui.Item(ended, "guideToolStripMenuItem").PerformClick());
                 Thread.Sleep(1000);
                 Assert.Empty(Ui.Started("Help.exe"));
             }

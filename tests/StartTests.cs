@@ -29,7 +29,7 @@ namespace Client.Tests
                     Assert.Equal("True", hpl.GetValue("Microsoft"));
                 }
                 // The borderless window's drag handlers call User32 (the stand-in here).
-                foreach (string handler in new[] { "Frm_main_MouseDown", "mnu_top_MouseDown", "lbl_program_name_MouseDown", "statusStrip1_MouseDown" })
+                foreach (string handler in new[] { "Frm_main_MouseDown", "mnu_top_MouseDown", "lbl_program_name_MouseDown", "status_strip_MouseDown" })
                 {
                     MethodInfo drag = typeof(Frm_main).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
                     Ui.On(form, () => drag.Invoke(form, new object[] { form, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }));
