@@ -108,7 +108,7 @@ namespace Client
             drive_list_object.Items.Clear();
             for (int i = 0; i <= Program.Drivecounts(count-1); i++)
             { 
-                drive_list_object.Items.Add(Program.update(i.ToString()));
+                drive_list_object.Items.Add(Program.DriveName(i.ToString()));
             }
             //create HPL key in registry
             RegistryKey Rkey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion",true);
@@ -185,7 +185,7 @@ namespace Client
                                 drive_list_object.Items.Clear();
                                 for (int i = 0; i <= Program.Drivecounts(count-1); i++)
                                 {
-                                    drive_list_object.Items.Add(Program.update(i.ToString()));
+                                    drive_list_object.Items.Add(Program.DriveName(i.ToString()));
 
                                 }
                                 if (Client.Properties.Settings.Default.silentsearch == true && plz_upgrade == false)
@@ -256,7 +256,7 @@ namespace Client
                                 drive_list_object.Items.Clear();
                                 for (int i = 0; i <= Program.Drivecounts(count-1); i++)
                                 {
-                                    drive_list_object.Items.Add(Program.update(i.ToString()));
+                                    drive_list_object.Items.Add(Program.DriveName(i.ToString()));
                                 }
                             }
                         }
@@ -472,7 +472,7 @@ namespace Client
                     drive_list_object.Items.Clear();
                     for (int i = 0; i <= Program.Drivecounts(count-1); i++)
                     {
-                        drive_list_object.Items.Add(Program.update(i.ToString()));
+                        drive_list_object.Items.Add(Program.DriveName(i.ToString()));
 
                     }
                 }
@@ -484,7 +484,7 @@ namespace Client
                     for (int i = 0; i <= Program.Drivecounts(count-1); i++)
                     {
 
-                        drive_list_object.Items.Add(Program.update(i.ToString()));
+                        drive_list_object.Items.Add(Program.DriveName(i.ToString()));
                     }
                 }
 
@@ -610,7 +610,7 @@ namespace Client
                 drive_list_object.Items.Clear();
                 for (int i = 0; i <= Program.Drivecounts(count-1); i++)
                 {
-                    drive_list_object.Items.Add(Program.update(i.ToString()));
+                    drive_list_object.Items.Add(Program.DriveName(i.ToString()));
 
                 }
             }
@@ -624,7 +624,7 @@ namespace Client
                 drive_list_object.Items.Clear();
                 for (int i = 0; i <= Program.Drivecounts(count-1); i++)
                 {
-                    drive_list_object.Items.Add(Program.update(i.ToString()));
+                    drive_list_object.Items.Add(Program.DriveName(i.ToString()));
                 }
             }
             Program.status = showMeJustRemovableDrivesToolStripMenuItem.Checked.ToString();

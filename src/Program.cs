@@ -80,7 +80,7 @@ namespace Client
         }
 
         // The name of the listed drive at that index, e.g. "F:\".
-        public static string update(string index)
+        public static string DriveName(string index)
         {
             return ListedDrives()[int.Parse(index)].Name;
         }
