@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -7,8 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Client.Properties;
-
-#endregion
 
 namespace Client
 {
@@ -62,10 +58,10 @@ namespace Client
             arguments = Environment.CommandLine;
             // Keeps the last three characters of the command line, e.g. a line ending in F:\ gives
             // "F:\".
-            int last_length = arguments.ToString().Length - 1;
-            while (last_length >= arguments.ToString().Length - 3)
+            int last_length = arguments.Length - 1;
+            while (last_length >= arguments.Length - 3)
             {
-                final_string = arguments.ToString().Substring(last_length);
+                final_string = arguments.Substring(last_length);
                 last_length--;
             }
             // Saved before the instance check, so the drive name is kept even when this process

@@ -728,7 +728,7 @@ namespace Client
             if (startWithWindowsStartupToolStripMenuItem1.Checked == false)
             {
                 key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-                key.SetValue("Smart Autorun Cleaner", Application.ExecutablePath.ToString());
+                key.SetValue("Smart Autorun Cleaner", Application.ExecutablePath);
                 key.Close();
                 Client.Properties.Settings.Default.startwithwindows = true;
                 Client.Properties.Settings.Default.Save();
@@ -847,8 +847,7 @@ namespace Client
             else if (Program.is_scan_showoff == true && (scan_bgworker.IsBusy == false && is_scaning == false))
             {
 
-                int item_counts = drive_list_object.CheckedItems.Count;
-                if (item_counts == 0)
+                if (drive_list_object.CheckedItems.Count == 0)
                 {
                     MessageBox.Show("Please select a drive first.", "Select drive", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Program.is_scan_showoff = true;

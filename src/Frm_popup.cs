@@ -87,7 +87,7 @@ namespace Client
         private char GetDriveLetter(int unitmask)
         {
             int i = Convert.ToString(unitmask, 2).Length - 1;
-            return (char)(i < 26 && i > 0 ? 65 + i : 63);
+            return (char)(i < 26 && i > 0 ? 'A' + i : '?');
         }
         
         public int count;

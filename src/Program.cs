@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Collections;
 using System.Drawing;
@@ -7,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Client.Properties;
-
-#endregion
 
 namespace Client
 {

@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -7,8 +5,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.PowerPacks;
-
-#endregion
 
 namespace Client
 {
