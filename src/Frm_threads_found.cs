@@ -1,11 +1,7 @@
-#region
-
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-
-#endregion
 
 namespace Client
 {
